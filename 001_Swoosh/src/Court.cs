@@ -13,7 +13,8 @@ namespace Swoosh
         public enum DrawOptions
         {
             AddShots,
-            ClearCourt
+            ClearCourt,
+            Last10
         }
 
         protected virtual void OnClockTick(ClockTickEventArgs e)
@@ -154,6 +155,13 @@ namespace Swoosh
                 mCurrentShots.AddRange(shots);
             else if (options == DrawOptions.ClearCourt)
                 mCurrentShots = shots;
+            else if (options == DrawOptions.Last10)
+            {
+                // A copy of the last ten, so later changes to the caller's list don't reach the
+                // court.
+                int first = Math.Max(0, shots.Count - 10);
+                mCurrentShots = new ArrayList(shots.GetRange(first, shots.Count - first));
+            }
             
             this.Invalidate();
         }

@@ -157,6 +157,7 @@ namespace Swoosh.PPC
       this.Controls.Add(this.label1);
       this.Controls.Add(this.lblDaysLeft);
       this.Controls.Add(this.label2);
+      this.ClientSize = new System.Drawing.Size(240, 268);
       this.MaximizeBox = false;
       this.Menu = this.mainMenu1;
       this.MinimizeBox = false;

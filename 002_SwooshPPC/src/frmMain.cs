@@ -557,6 +557,7 @@ namespace Swoosh.PPC
             this.Controls.Add(this.cmdHomePlayer3);
             this.Controls.Add(this.cmdHomePlayer2);
             this.Controls.Add(this.cmdHomePlayer1);
+            this.ClientSize = new System.Drawing.Size(240, 268);
             this.Menu = this.mnuMain;
             this.Text = "Swoosh";
             this.Load += new System.EventHandler(this.frmMain_Load);
@@ -1867,9 +1868,9 @@ namespace Swoosh.PPC
 							break;
 						case Stat.StatType.Shot:
 							mUndoPlayer.Shots.Remove(mLastStat);
-							// Shots are drawn on the court, so removing one also asks the court to
-							// redraw with the removal option.
-							mCourt.DrawShots(new System.Collections.ArrayList(), Court.DrawOptions.RemoveShots);
+							// Shots are drawn on the court, so removing one also clears its mark off
+							// the court.
+							mCourt.DrawShots(new System.Collections.ArrayList(), Court.DrawOptions.ClearCourt);
 							break;
 						case Stat.StatType.Steal:
 							mUndoPlayer.Steals.Remove(mLastStat);

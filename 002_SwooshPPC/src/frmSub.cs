@@ -114,9 +114,9 @@ namespace Swoosh.PPC
 				item.SubItems.Add(p.JerseyNumber);
 				item.SubItems.Add(p.LastName);
 
-				// Only players already marked Starter begin checked, so the checkboxes show who is
+				// Only players already on court begin checked, so the checkboxes show who is
 				// on court when the dialog opens.
-				if (p.CurrentCourtPosition == Player.CourtPosition.Starter)
+				if (p.CurrentCourtPosition == Player.CourtPosition.OnCourt)
 					item.Checked = true;
 				else
 					item.Checked = false;
@@ -257,7 +257,7 @@ namespace Swoosh.PPC
 					if (p.CurrentCourtPosition == Player.CourtPosition.Bench
 						&& item.Checked == true)
 						orderedHomePlayers.Add(p);
-					else if (p.CurrentCourtPosition == Player.CourtPosition.Starter
+					else if (p.CurrentCourtPosition == Player.CourtPosition.OnCourt
 						&& item.Checked == false)
 						mHomeTeam.BenchPlayer(p, mPeriod, mTime);
 				}
@@ -276,7 +276,7 @@ namespace Swoosh.PPC
 					if (p.CurrentCourtPosition == Player.CourtPosition.Bench
 						&& item.Checked == true)
 						orderedVisitingPlayers.Add(p);
-					else if (p.CurrentCourtPosition == Player.CourtPosition.Starter
+					else if (p.CurrentCourtPosition == Player.CourtPosition.OnCourt
 						&& item.Checked == false)
 						mVisitingTeam.BenchPlayer(p, mPeriod, mTime);
 				}

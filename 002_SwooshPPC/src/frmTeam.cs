@@ -348,6 +348,7 @@ namespace Swoosh.PPC
 			this.Controls.Add(this.lblName);
 			this.Controls.Add(this.txtName);
 			this.Controls.Add(this.picChooseColor);
+			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.Menu = this.mnuMain;
 
 		}

@@ -135,7 +135,7 @@ namespace Swoosh.PPC
 	private void DrawShotChart(Team team, Court court)
 	{
 		//Draw court
-	 court.DrawShots(new System.Collections.ArrayList(), Court.DrawOptions.Court);
+	 court.DrawShots(new System.Collections.ArrayList(), Court.DrawOptions.ClearCourt);
 
 	 //Draw shots
 	 System.Collections.ArrayList periodsShots;
@@ -206,7 +206,7 @@ namespace Swoosh.PPC
 				
                 //Paint all shots at once
 				court.UseCustomShotGraphic = true;
-				court.DrawShots(periodsShots, Court.DrawOptions.Shots);
+				court.DrawShots(periodsShots, Court.DrawOptions.AddShots);
 			}
 		}
 		#region Windows Form Designer generated code
