@@ -222,8 +222,7 @@ namespace Swoosh
         }
 
         /// <summary>
-        /// The naming is swapped: the "made" image draws an X, and the "missed" image below draws a
-        /// circle.
+        /// The "made" image draws a circle, and the "missed" image below draws an X.
         /// </summary>
         private Bitmap GetDefaultMadeImage(Rectangle shotRect)
         {
@@ -241,8 +240,7 @@ namespace Swoosh
             g.FillRectangle(fill,0,0,shotRect.Width, shotRect.Height);
             fill.Dispose();
 
-            g.DrawLine(X, 0, 0, shotRect.Width-1, shotRect.Height-1);
-            g.DrawLine(X, 0, shotRect.Height-1, shotRect.Width-1, 0);
+            g.DrawEllipse(X, 0, 0, shotRect.Width-1, shotRect.Height-1);
 
             X.Dispose();
             g.Dispose();
@@ -264,7 +262,8 @@ namespace Swoosh
             g.FillRectangle(fill,0,0,shotRect.Width, shotRect.Height);
             fill.Dispose();
 
-            g.DrawEllipse(X, 0, 0, shotRect.Width-1, shotRect.Height-1);
+            g.DrawLine(X, 0, 0, shotRect.Width-1, shotRect.Height-1);
+            g.DrawLine(X, 0, shotRect.Height-1, shotRect.Width-1, 0);
 
             X.Dispose();
             g.Dispose();

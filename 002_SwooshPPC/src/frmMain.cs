@@ -1076,8 +1076,8 @@ namespace Swoosh.PPC
 
 		#region Player_ScoreChange
 		/// <summary>
-		/// The label to refresh is picked by the team of the currently selected player, not by the
-		/// sender. Both labels are read from the team totals, so the shown value is the team score
+		/// The label to refresh is picked by the team of the player whose score changed (the
+		/// sender). Both labels are read from the team totals, so the shown value is the team score
 		/// and not a per-player delta.
 		/// </summary>
 		private void Player_ScoreChange(object sender, ScoreChangeEventArgs e)
@@ -1085,7 +1085,7 @@ namespace Swoosh.PPC
 			try
 			{
 				// Update score
-				if (mGame.HomeTeam.PlayerRoster.Contains(mCurrentPlayer))
+				if (mGame.HomeTeam.PlayerRoster.Contains(sender))
 				{
 					lblHomeScore.Text = mGame.HomeTeam.Score.ToString();
 				}

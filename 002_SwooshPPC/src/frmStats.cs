@@ -139,15 +139,14 @@ namespace Swoosh.PPC
 					Stats.Add(player.DefensiveRebounds.ToString());
 				if (mnuTotalRebounds.Checked)
 					Stats.Add(player.TotalRebounds.ToString());
-				if (mnuBlocks.Checked)
-					Stats.Add(player.TotalBlocks.ToString());
 				if (mnuFouls.Checked)
 					Stats.Add(player.TotalFouls.ToString());
+				if (mnuBlocks.Checked)
+					Stats.Add(player.TotalBlocks.ToString());
 				if (mnuTotalPoints.Checked)
 					Stats.Add(player.TotalPoints.ToString());
 				// The cell order here must match the column order in AddColumns exactly, or values
-				// land under the wrong headers. Fouls come before Blocks here but Blocks before
-				// Fouls in LoadStats, so keep the two lists aligned when adding a stat.
+				// land under the wrong headers, so keep the two lists aligned when adding a stat.
 				System.Windows.Forms.ListViewItem lvwItem = new System.Windows.Forms.ListViewItem((string[])Stats.ToArray(typeof(string)));
 				lvwStats.Items.Add(lvwItem);
 			}

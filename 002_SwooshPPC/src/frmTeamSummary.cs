@@ -610,9 +610,7 @@ namespace Swoosh.PPC
 			lblSteals.Top = lblRebounds.Bottom;
 			lblTurnovers.Top = lblSteals.Bottom;
 			lblBlocks.Top = lblTurnovers.Bottom;
-			// Assists take the same Top as Blocks, not Blocks.Bottom, so these two rows share one
-			// line.
-			lblAssists.Top = lblBlocks.Top;
+			lblAssists.Top = lblBlocks.Bottom;
 			lblFouls.Top = lblAssists.Bottom;
 
 			// Centres the middle column of stat names in the tab; the home values sit left of it

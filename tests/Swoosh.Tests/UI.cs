@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Swoosh.PPC;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -44,10 +45,21 @@ namespace Swoosh.Tests
 			var pending = new Queue<Action<Form>>(answers);
 			var seen = new List<Form>();
 			bool unexpected = false;
+			bool late = false;
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 			Timer timer = new Timer();
 			timer.Interval = 30;
 			timer.Tick += delegate
 			{
+				if (clock.Elapsed.TotalSeconds > 20)
+				{
+					// A window nobody answers: close it, so the test fails instead of hanging.
+					late = true;
+					foreach (Form form in Application.OpenForms)
+						if (form.Modal)
+							form.DialogResult = DialogResult.Cancel;
+					return;
+				}
 				foreach (Form form in Application.OpenForms)
 				{
 					if (!form.Modal || !form.Visible || seen.Contains(form))
@@ -62,7 +74,8 @@ namespace Swoosh.Tests
 						form.DialogResult = DialogResult.Cancel;
 					}
 					else
-						pending.Dequeue()(form);
+						// Posted, so that the answer may itself open a window and be answered.
+						form.BeginInvoke(pending.Dequeue(), form);
 					return;
 				}
 			};
@@ -75,8 +88,102 @@ namespace Swoosh.Tests
 			{
 				timer.Dispose();
 			}
+			Assert.False(late, "A window stayed open.");
 			Assert.False(unexpected, "A window opened that the test did not expect: " + string.Join(" | ", Messages));
 			Assert.True(pending.Count == 0, "A window the test expected did not open.");
+		}
+
+		/// <summary>Starts the program as a user does, going on with Try.</summary>
+		public static frmMain Start()
+		{
+			frmMain main = new frmMain();
+			Run(main.Show, form => Click(form, "mnuTry_Click"));
+			return main;
+		}
+
+		/// <summary>
+		/// Starts the program and makes a game through Game > New Game: two teams saved as files
+		/// and opened, four 8-minute periods, 4-minute overtime, then five players a team put on
+		/// court through Sub.
+		/// </summary>
+		public static frmMain StartGame(int players)
+		{
+			frmMain main = Start();
+			string home = SaveTeam("Home", players);
+			string visitors = SaveTeam("Visitors", players);
+			Run(() => Click(main, "mnuNewGame_Click"),
+				form =>
+				{
+					Get<TextBox>(form, "txtNumberOfPeriods").Text = "4";
+					Get<TextBox>(form, "txtPeriodLength").Text = "8";
+					Get<TextBox>(form, "txtOverTimePeriodLength").Text = "4";
+					Click(form, "cmdOpenHomeTeam_Click");
+					Click(form, "cmdOpenVisitingTeam_Click");
+					Click(form, "mnuSave_Click");
+				},
+				File(home), File(visitors), File(NewFile(".game")));
+			Run(() => Click(main, "mnuSubs_Click"), form =>
+			{
+				foreach (string list in new[] { "lvwHomeTeam", "lvwVisitingTeam" })
+					for (int i = 0; i < 5 && i < players; i++)
+						Get<ListView>(form, list).Items[i].Checked = true;
+				Click(form, "mnuOK_Click");
+			});
+			return main;
+		}
+
+		/// <summary>Saves a team whose players wear 1 to the given number.</summary>
+		public static string SaveTeam(string name, int players)
+		{
+			Team team = new Team();
+			team.Name = name;
+			team.Nickname = name + "s";
+			for (int i = 1; i <= players; i++)
+			{
+				Player p = new Player();
+				p.FirstName = "First" + i;
+				p.LastName = name + i;
+				p.JerseyNumber = i.ToString();
+				team.PlayerRoster.Add(p);
+			}
+			string file = NewFile(".team");
+			team.Save(file);
+			return file;
+		}
+
+		public static string NewFile(string extension)
+		{
+			return Path.Combine(Dir, Guid.NewGuid().ToString("N") + extension);
+		}
+
+		/// <summary>The game that the main screen holds.</summary>
+		public static Game GameOf(frmMain main)
+		{
+			return Get<Game>(main, "mGame");
+		}
+
+		/// <summary>Picks a player button, then Make or Miss, then taps the court at (x, y).</summary>
+		public static void Shoot(frmMain main, string playerButton, bool made, int x, int y)
+		{
+			Click(main, playerButton + "_Click");
+			Click(main, made ? "cmdMake_Click" : "cmdMiss_Click");
+			Tap(Get<Court>(main, "mCourt"), x, y);
+		}
+
+		/// <summary>Taps a court control, drawn first as it is on screen.</summary>
+		public static void Tap(Court court, int x, int y)
+		{
+			court.CourtImage();
+			court.GetType().GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(court, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
+		/// <summary>Taps a control of a form at x.</summary>
+		public static void Tap(Form form, string control, int x)
+		{
+			Control c = Get<Control>(form, control);
+			c.GetType().GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 1, 0) });
 		}
 
 		/// <summary>Answers a message box.</summary>
