@@ -77,6 +77,7 @@ namespace Swoosh.Tests
 				Game game = UI.GameOf(main);
 				Assert.Equal(4, game.NumberOfPeriods);
 				Assert.Equal(480, game.CurrentTime);
+				Assert.Equal(240, game.OverTimePeriodLength);
 				Assert.Equal("Home", UI.Get<Label>(main, "lblHome").Text);
 				Assert.Equal("Visitors", UI.Get<Label>(main, "lblVisitor").Text);
 				Assert.Equal("8:00", UI.Get<Button>(main, "cmdClock").Text);
@@ -147,6 +148,180 @@ namespace Swoosh.Tests
 				Assert.Equal("0", UI.Get<Label>(main, "lblHomeScore").Text);
 				Assert.Empty(UI.Get<ArrayList>(UI.Get<Court>(main, "mCourt"), "mCurrentShots"));
 				Assert.Empty(((Player)UI.GameOf(main).HomeTeam.PlayerRoster[0]).Shots);
+			}
+		}
+
+		[Fact]
+		public void SaveGameAndTheSavePromptBeforeLeavingAGame()
+		{
+			using (frmMain main = UI.StartGame(5))
+			{
+				string file = UI.Get<string>(main, "mFileName");
+				UI.Click(main, "cmdHomePlayer1_Click");
+				UI.Click(main, "cmdFoul_Click");
+				UI.Click(main, "mnuSave_Click");
+
+				UI.Click(main, "cmdFoul_Click");
+				Game kept = UI.GameOf(main);
+				UI.Run(() => UI.Click(main, "mnuOpenGame_Click"), UI.Answer(DialogResult.Cancel));
+				Assert.Same(kept, UI.GameOf(main));
+				UI.Run(() => UI.Click(main, "mnuOpenGame_Click"), UI.Answer(DialogResult.No), UI.File(file));
+				Assert.Equal(1, UI.GameOf(main).HomeTeam.TotalFouls);
+
+				UI.Click(main, "cmdHomePlayer1_Click");
+				UI.Click(main, "cmdFoul_Click");
+				UI.Run(() => UI.Click(main, "mnuOpenGame_Click"), UI.Answer(DialogResult.Yes), UI.File(file));
+				Assert.Equal(2, UI.GameOf(main).HomeTeam.TotalFouls);
+			}
+		}
+
+		[Fact]
+		public void ClockCountsDownStopsAtZeroAndStatsCarryItsTime()
+		{
+			using (frmMain main = UI.StartGame(5))
+			{
+				Court court = UI.Get<Court>(main, "mCourt");
+				UI.Click(main, "cmdClock_Click");
+				Assert.True(court.ClockRunning);
+				UI.Click(court, "mClock_Tick");
+				UI.Click(court, "mClock_Tick");
+				Assert.Equal("7:58", UI.Get<Button>(main, "cmdClock").Text);
+				UI.Click(main, "cmdHomePlayer1_Click");
+				UI.Click(main, "cmdSteal_Click");
+				Assert.Equal(478, ((Stat)((Player)UI.GameOf(main).HomeTeam.PlayerRoster[0]).Steals[0]).Time);
+				UI.Click(main, "cmdClock_Click");
+				Assert.False(court.ClockRunning);
+
+				court.ResetPeriodTimeRemaining(1);
+				court.ClockRunning = true;
+				UI.Click(court, "mClock_Tick");
+				Assert.Equal("0:00", UI.Get<Button>(main, "cmdClock").Text);
+				UI.Click(court, "mClock_Tick");
+				Assert.False(court.ClockRunning);
+				Assert.Equal(0, UI.GameOf(main).CurrentTime);
+			}
+		}
+
+		[Fact]
+		public void PeriodMovesOnToOvertimeThenWrapsAndRestartsClockAndPlayers()
+		{
+			using (frmMain main = UI.StartGame(5))
+			{
+				Player first = (Player)UI.GameOf(main).HomeTeam.PlayerRoster[0];
+				UI.Click(UI.Get<Court>(main, "mCourt"), "mClock_Tick");
+				UI.Click(main, "cmdPeriod_Click");
+				Assert.Equal("2", UI.Get<Button>(main, "cmdPeriod").Text);
+				Assert.Equal("8:00", UI.Get<Button>(main, "cmdClock").Text);
+				Assert.Equal(3, first.Substitutions.Count);
+				Assert.Equal(1, first.SecondsPlayed);
+				Assert.Equal(Player.CourtPosition.OnCourt, first.CurrentCourtPosition);
+
+				string[] expected = { "3", "4", "OT1", "OT2", "OT3", "OT4", "1" };
+				foreach (string period in expected)
+				{
+					UI.Click(main, "cmdPeriod_Click");
+					Assert.Equal(period, UI.Get<Button>(main, "cmdPeriod").Text);
+					Assert.Equal(period.StartsWith("OT") ? "4:00" : "8:00", UI.Get<Button>(main, "cmdClock").Text);
+				}
+			}
+		}
+
+		[Fact]
+		public void TeamStatsShowARowAPlayerColumnsFromTheMenusAndOpenDetails()
+		{
+			using (frmMain main = UI.StartGame(6))
+			{
+				UI.Click(main, "cmdHomePlayer2_Click");
+				UI.Click(main, "cmdFoul_Click");
+				UI.Click(main, "cmdFoul_Click");
+				UI.Click(main, "cmdBlock_Click");
+				string[] row = null;
+				string details = null;
+				UI.Run(() => UI.Click(main, "mnuHomeStats_Click"), form =>
+				{
+					ListView list = UI.Get<ListView>(form, "lvwStats");
+					Assert.Equal(6, list.Items.Count);
+					UI.Get<MenuItem>(form, "mnuFouls").PerformClick();
+					UI.Get<MenuItem>(form, "mnuBlocks").PerformClick();
+					row = new string[list.Columns.Count];
+					for (int i = 0; i < row.Length; i++)
+						row[i] = list.Columns[i].Text + "=" + list.Items[1].SubItems[i].Text;
+					list.Items[1].Selected = true;
+					UI.Click(form, "mnuPlayerStats_Click");
+					form.Close();
+				}, form => { details = UI.Get<Label>(form, "lblPlayer").Text; form.Close(); });
+				Assert.Equal(new[] { "#=2", "FG%=00", "FT%=00", "TotRb=0", "Fouls=2", "Blocks=1", "TP=0" }, row);
+				Assert.Equal("2 - First2 Home2", details);
+			}
+		}
+
+		[Fact]
+		public void PlayerDetailsChartTheLastTenShotsAndDeleteAStat()
+		{
+			using (frmMain main = UI.StartGame(5))
+			{
+				for (int i = 0; i < 12; i++)
+					UI.Shoot(main, "cmdHomePlayer1", i == 0, 67, 30);
+				Player player = (Player)UI.GameOf(main).HomeTeam.PlayerRoster[0];
+				using (frmPlayerStats form = new frmPlayerStats(player))
+				{
+					form.Show();
+					ArrayList chart = UI.Get<ArrayList>(UI.Get<Court>(form, "mCourt"), "mCurrentShots");
+					Assert.Equal(10, chart.Count);
+					Assert.Same(player.Shots[2], chart[0]);
+					Assert.Equal("2", UI.Get<Label>(form, "lblTP").Text);
+
+					UI.Get<TabControl>(form, "tabMain").SelectedIndex = 1;
+					UI.Get<ListView>(form, "lvwStats").Items[0].Selected = true;
+					Assert.True(UI.Get<MenuItem>(form, "mnuDelete").Enabled);
+					UI.Run(() => UI.Click(form, "mnuDelete_Click"), UI.Answer(DialogResult.Yes));
+					Assert.Equal(new[] { "Do you want to delete the Shot?" }, UI.Messages);
+					Assert.Equal("0", UI.Get<Label>(form, "lblTP").Text);
+					Assert.Equal("11", UI.Get<Label>(form, "lblFGA").Text);
+					Assert.Equal(10, UI.Get<ArrayList>(UI.Get<Court>(form, "mCourt"), "mCurrentShots").Count);
+					Assert.True(form.StatDeleted);
+					Assert.Equal("0", UI.Get<Label>(main, "lblHomeScore").Text);
+				}
+			}
+		}
+
+		[Fact]
+		public void TeamSummaryShowsBothTeamsAndChartsEveryPlayerByPeriod()
+		{
+			using (frmMain main = UI.StartGame(5))
+			{
+				UI.Shoot(main, "cmdHomePlayer1", true, 67, 30);
+				UI.Shoot(main, "cmdHomePlayer2", false, 67, 30);
+				UI.Click(main, "cmdPeriod_Click");
+				UI.Shoot(main, "cmdHomePlayer3", true, 5, 90);
+				UI.Click(main, "cmdVisitorPlayer1_Click");
+				UI.Click(main, "cmdAssist_Click");
+				UI.Run(() => UI.Click(main, "mnuTeamSummary_Click"), form =>
+				{
+					Assert.Equal("5", UI.Get<Label>(form, "lblHomeScore").Text);
+					Assert.Equal("2-3-67", UI.Get<Label>(form, "lblHomeFG").Text);
+					Assert.Equal("1", UI.Get<Label>(form, "lblVisitorAssists").Text);
+					Assert.Equal(UI.Get<Label>(form, "lblBlocks").Bottom, UI.Get<Label>(form, "lblAssists").Top);
+					Assert.Equal(3, UI.Get<ArrayList>(UI.Get<Court>(form, "mHomeCourt"), "mCurrentShots").Count);
+					Menu.MenuItemCollection periods = UI.Get<MenuItem>(form, "mnuShotChartFilter").MenuItems;
+					Assert.Equal("2", periods[1].Text);
+					periods[0].PerformClick();
+					Assert.Single(UI.Get<ArrayList>(UI.Get<Court>(form, "mHomeCourt"), "mCurrentShots"));
+					form.Close();
+				});
+			}
+		}
+
+		[Fact]
+		public void UndoRefreshesTheScoreOfTheTeamThatScored()
+		{
+			using (frmMain main = UI.StartGame(5))
+			{
+				UI.Shoot(main, "cmdHomePlayer3", true, 67, 30);
+				UI.Shoot(main, "cmdHomePlayer3", true, 67, 30);
+				UI.Click(main, "cmdVisitorPlayer1_Click");
+				UI.Click(main, "cmdUndo_Click");
+				Assert.Equal("2", UI.Get<Label>(main, "lblHomeScore").Text);
 			}
 		}
 

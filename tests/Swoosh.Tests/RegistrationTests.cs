@@ -9,7 +9,7 @@ namespace Swoosh.Tests
 		[Fact]
 		public void NewInstallShowsTrialDaysAndRejectsAMalformedKey()
 		{
-			Assert.NotNull(UI.Dir);
+			Assert.NotNull(UI.Dir); // a new install
 			var key = new clsRegKey(clsRegKey.ProductCodes.Swoosh_2004_Pocket_PC);
 			key.GetKeyFromRegistry();
 			using (var form = new frmEnterRegistrationKey(key))
