@@ -652,6 +652,7 @@ namespace Swoosh.PPC
             // frmPlayerStats
             // 
             this.Controls.Add(this.tabMain);
+            this.ClientSize = new System.Drawing.Size(240, 268);
             this.MaximizeBox = false;
             this.Menu = this.mnuMain;
             this.MinimizeBox = false;

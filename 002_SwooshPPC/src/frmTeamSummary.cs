@@ -570,6 +570,7 @@ namespace Swoosh.PPC
             // frmTeamSummary
             // 
             this.Controls.Add(this.tabTeamSummary);
+            this.ClientSize = new System.Drawing.Size(240, 268);
             this.Menu = this.mnuMain;
             this.MinimizeBox = false;
 		}
