@@ -46,6 +46,7 @@ namespace Swoosh.Tests
 			var seen = new List<Form>();
 			bool unexpected = false;
 			bool late = false;
+			Exception failure = null;
 			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 			Timer timer = new Timer();
 			timer.Interval = 30;
@@ -74,8 +75,16 @@ namespace Swoosh.Tests
 						form.DialogResult = DialogResult.Cancel;
 					}
 					else
-						// Posted, so that the answer may itself open a window and be answered.
-						form.BeginInvoke(pending.Dequeue(), form);
+					{
+						// Posted, so that the answer may itself open a window and be answered. A
+						// failing answer closes its window and fails the test.
+						Action<Form> answer = pending.Dequeue();
+						form.BeginInvoke((MethodInvoker)delegate
+						{
+							try { answer(form); }
+							catch (Exception e) { failure = failure ?? e; form.DialogResult = DialogResult.Cancel; }
+						});
+					}
 					return;
 				}
 			};
@@ -88,6 +97,8 @@ namespace Swoosh.Tests
 			{
 				timer.Dispose();
 			}
+			if (failure != null)
+				throw failure;
 			Assert.False(late, "A window stayed open.");
 			Assert.False(unexpected, "A window opened that the test did not expect: " + string.Join(" | ", Messages));
 			Assert.True(pending.Count == 0, "A window the test expected did not open.");
