@@ -8,25 +8,6 @@ namespace Swoosh.Tests
 	/// <summary>The library's own jobs, for its other callers.</summary>
 	public class LibraryTests
 	{
-		private static Player NewPlayer(string number)
-		{
-			Player p = new Player();
-			p.FirstName = "F" + number;
-			p.LastName = "L" + number;
-			p.JerseyNumber = number;
-			return p;
-		}
-
-		private static Team NewTeam(string name, int players)
-		{
-			Team team = new Team();
-			team.Name = name;
-			team.Nickname = name;
-			for (int i = 1; i <= players; i++)
-				team.PlayerRoster.Add(NewPlayer(i.ToString()));
-			return team;
-		}
-
 		private static Shot NewShot(bool made, int value, int period)
 		{
 			Shot s = new Shot();
@@ -60,8 +41,8 @@ namespace Swoosh.Tests
 			game.PeriodLength = 480;
 			game.OverTimePeriodLength = 240;
 			game.CurrentTime = 100;
-			game.HomeTeam = NewTeam("Home", 2);
-			game.VisitingTeam = NewTeam("Away", 1);
+			game.HomeTeam = UI.NewTeam("Home", 2);
+			game.VisitingTeam = UI.NewTeam("Away", 1);
 			game.HomeTeam.HomeColor = Color.Red;
 			Player p = (Player)game.HomeTeam.PlayerRoster[1];
 			p.CurrentCourtPosition = Player.CourtPosition.OnCourt;
@@ -105,7 +86,7 @@ namespace Swoosh.Tests
 		[Fact]
 		public void ASeasonTotalsTheTeamAndItsOpponentsOverGamesAtHomeAndAway()
 		{
-			Team ours = NewTeam("Ours", 2);
+			Team ours = UI.NewTeam("Ours", 2);
 			string teamFile = UI.NewFile(".team");
 			ours.Save(teamFile);
 			Season season = new Season();
@@ -117,7 +98,7 @@ namespace Swoosh.Tests
 				Game game = new Game();
 				Team us = new Team();
 				us.Open(teamFile);
-				Team them = NewTeam("Them" + i, 1);
+				Team them = UI.NewTeam("Them" + i, 1);
 				game.HomeTeam = i == 0 ? us : them;
 				game.VisitingTeam = i == 0 ? them : us;
 				((Player)us.PlayerRoster[0]).Shots.AddRange(new[] { NewShot(true, 3, 1), NewShot(false, 2, 1) });
@@ -145,7 +126,7 @@ namespace Swoosh.Tests
 			Assert.Equal(3m, season.TotalAveragePoints);
 			Assert.Equal(0.5m, season.TotalAverageRebounds);
 
-			Player first = NewPlayer("1"), second = NewPlayer("2");
+			Player first = (Player)ours.PlayerRoster[0], second = (Player)ours.PlayerRoster[1];
 			Assert.Equal(new[] { 2, 6, 0 }, new[] { season.GetPlayerTotalGames(first), season.GetPlayerTotalPoints(first),
 				season.GetPlayerTotalRebounds(first) });
 			Assert.Equal(3m, season.GetPlayerTotalAveragePoints(first));
@@ -157,7 +138,7 @@ namespace Swoosh.Tests
 		[Fact]
 		public void MinutesCountEntryToExitWithinAPeriodOnly()
 		{
-			Player p = NewPlayer("5");
+			Player p = new Player();
 			p.Substitutions.AddRange(new[] { Sub(false, 1, 480), Sub(true, 1, 390), Sub(false, 1, 100),
 				Sub(true, 2, 400), Sub(false, 2, 300), Sub(true, 2, 0) });
 			Assert.Equal(390, p.SecondsPlayed);
@@ -167,7 +148,7 @@ namespace Swoosh.Tests
 		[Fact]
 		public void ATeamsShotsComeByPeriod()
 		{
-			Team team = NewTeam("T", 2);
+			Team team = UI.NewTeam("T", 2);
 			((Player)team.PlayerRoster[0]).Shots.AddRange(new[] { NewShot(true, 2, 1), NewShot(true, 2, 3) });
 			((Player)team.PlayerRoster[1]).Shots.AddRange(new[] { NewShot(false, 3, 3) });
 			((Player)team.PlayerRoster[1]).Fouls.AddRange(new[] { Stat(new Foul(), 4, 0) });
@@ -206,7 +187,7 @@ namespace Swoosh.Tests
 		[Fact]
 		public void ASixthPlayerIsRefusedOnCourt()
 		{
-			Team team = NewTeam("T", 6);
+			Team team = UI.NewTeam("T", 6);
 			for (int i = 0; i < 5; i++)
 				team.StartPlayer((Player)team.PlayerRoster[i], 1, 480);
 			Player sixth = (Player)team.PlayerRoster[5];

@@ -143,8 +143,8 @@ namespace Swoosh.Tests
 			return main;
 		}
 
-		/// <summary>Saves a team whose players wear 1 to the given number.</summary>
-		public static string SaveTeam(string name, int players)
+		/// <summary>A team whose players wear 1 to the given number.</summary>
+		public static Team NewTeam(string name, int players)
 		{
 			Team team = new Team();
 			team.Name = name;
@@ -157,8 +157,14 @@ namespace Swoosh.Tests
 				p.JerseyNumber = i.ToString();
 				team.PlayerRoster.Add(p);
 			}
+			return team;
+		}
+
+		/// <summary>Saves a team whose players wear 1 to the given number.</summary>
+		public static string SaveTeam(string name, int players)
+		{
 			string file = NewFile(".team");
-			team.Save(file);
+			NewTeam(name, players).Save(file);
 			return file;
 		}
 
