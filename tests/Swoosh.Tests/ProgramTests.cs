@@ -106,7 +106,7 @@ namespace Swoosh.Tests
 				UI.Shoot(main, "cmdHomePlayer3", true, 5, 90);
 				Assert.Equal("5", UI.Get<Label>(main, "lblHomeScore").Text);
 				Assert.Equal("3 Shot", UI.Get<Label>(main, "lblLastStat").Text);
-				Assert.Single(UI.Get<ArrayList>(UI.Get<Court>(main, "mCourt"), "mCurrentShots"));
+				Assert.Single(UI.Marks(main, "mCourt"));
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace Swoosh.Tests
 				UI.Shoot(main, "cmdHomePlayer1", true, 67, 30);
 				UI.Click(main, "cmdUndo_Click");
 				Assert.Equal("0", UI.Get<Label>(main, "lblHomeScore").Text);
-				Assert.Empty(UI.Get<ArrayList>(UI.Get<Court>(main, "mCourt"), "mCurrentShots"));
+				Assert.Empty(UI.Marks(main, "mCourt"));
 				Assert.Empty(((Player)UI.GameOf(main).HomeTeam.PlayerRoster[0]).Shots);
 			}
 		}
@@ -266,7 +266,7 @@ namespace Swoosh.Tests
 				using (frmPlayerStats form = new frmPlayerStats(player))
 				{
 					form.Show();
-					ArrayList chart = UI.Get<ArrayList>(UI.Get<Court>(form, "mCourt"), "mCurrentShots");
+					ArrayList chart = UI.Marks(form, "mCourt");
 					Assert.Equal(10, chart.Count);
 					Assert.Same(player.Shots[2], chart[0]);
 					Assert.Equal("2", UI.Get<Label>(form, "lblTP").Text);
@@ -278,7 +278,7 @@ namespace Swoosh.Tests
 					Assert.Equal(new[] { "Do you want to delete the Shot?" }, UI.Messages);
 					Assert.Equal("0", UI.Get<Label>(form, "lblTP").Text);
 					Assert.Equal("11", UI.Get<Label>(form, "lblFGA").Text);
-					Assert.Equal(10, UI.Get<ArrayList>(UI.Get<Court>(form, "mCourt"), "mCurrentShots").Count);
+					Assert.Equal(10, UI.Marks(form, "mCourt").Count);
 					Assert.True(form.StatDeleted);
 					Assert.Equal("0", UI.Get<Label>(main, "lblHomeScore").Text);
 				}
@@ -302,11 +302,11 @@ namespace Swoosh.Tests
 					Assert.Equal("2-3-67", UI.Get<Label>(form, "lblHomeFG").Text);
 					Assert.Equal("1", UI.Get<Label>(form, "lblVisitorAssists").Text);
 					Assert.Equal(UI.Get<Label>(form, "lblBlocks").Bottom, UI.Get<Label>(form, "lblAssists").Top);
-					Assert.Equal(3, UI.Get<ArrayList>(UI.Get<Court>(form, "mHomeCourt"), "mCurrentShots").Count);
+					Assert.Equal(3, UI.Marks(form, "mHomeCourt").Count);
 					Menu.MenuItemCollection periods = UI.Get<MenuItem>(form, "mnuShotChartFilter").MenuItems;
 					Assert.Equal("2", periods[1].Text);
 					periods[0].PerformClick();
-					Assert.Single(UI.Get<ArrayList>(UI.Get<Court>(form, "mHomeCourt"), "mCurrentShots"));
+					Assert.Single(UI.Marks(form, "mHomeCourt"));
 					form.Close();
 				});
 			}

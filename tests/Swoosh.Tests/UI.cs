@@ -191,16 +191,25 @@ namespace Swoosh.Tests
 		public static void Tap(Court court, int x, int y)
 		{
 			court.CourtImage();
-			court.GetType().GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(court, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+			MouseUp(court, x, y);
 		}
 
 		/// <summary>Taps a control of a form at x.</summary>
 		public static void Tap(Form form, string control, int x)
 		{
-			Control c = Get<Control>(form, control);
-			c.GetType().GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 1, 0) });
+			MouseUp(Get<Control>(form, control), x, 1);
+		}
+
+		private static void MouseUp(Control control, int x, int y)
+		{
+			control.GetType().GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
+		/// <summary>The shots that a form's court control shows.</summary>
+		public static System.Collections.ArrayList Marks(object form, string court)
+		{
+			return Get<System.Collections.ArrayList>(Get<Court>(form, court), "mCurrentShots");
 		}
 
 		/// <summary>Answers a message box.</summary>
@@ -236,11 +245,6 @@ namespace Swoosh.Tests
 					return (T)f.GetValue(target);
 			}
 			throw new MissingFieldException(target.GetType().Name, field);
-		}
-
-		public static void Set(object target, string field, object value)
-		{
-			target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
 		}
 	}
 }
