@@ -56,7 +56,7 @@ namespace Swoosh.Tests
 				{
 					// A window nobody answers: close it, so the test fails instead of hanging.
 					late = true;
-					foreach (Form form in Application.OpenForms)
+					foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
 						if (form.Modal)
 							form.DialogResult = DialogResult.Cancel;
 					return;
