@@ -176,6 +176,7 @@ namespace Swoosh
             Bitmap courtImage = new Bitmap(Size.Width, Size.Height);
             System.Drawing.Graphics gOne = Graphics.FromImage(courtImage);
             Redraw(gOne);
+            gOne.Dispose();
             return courtImage;
         }
 
@@ -204,6 +205,9 @@ namespace Swoosh
                     // Draw a circle or an X
                     shotRect = this.GetShotRectangle(shot);
 
+                    // The mark made on the last paint is released before a new one takes its place.
+                    if (shot.Graphic != null)
+                        shot.Graphic.Dispose();
                     if(shot.Made == true)
                         shot.Graphic = this.GetDefaultMadeImage(shotRect);
                     else
@@ -213,6 +217,7 @@ namespace Swoosh
                 gr.DrawImage(shot.Graphic,
                     shotRect,0,0,shotRect.Width,shotRect.Height,GraphicsUnit.Pixel,attr);
             }
+            attr.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -357,6 +362,7 @@ namespace Swoosh
                 Convert.ToInt32(mBasketCenterY - (baseline * .025)),
                 Convert.ToInt32(mBasketCenterX + (baseline * .06)),
                 Convert.ToInt32(mBasketCenterY - (baseline * .025)));
+            blackPen.Dispose();
         }
 
         private void mClock_Tick(object sender, EventArgs e)

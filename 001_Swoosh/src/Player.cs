@@ -157,13 +157,12 @@ namespace Swoosh
 		#region Constructor
 		public override bool Equals(object obj)
 		{
-			// The direct cast throws InvalidCastException when obj is not a Player. A null obj
-			// throws when its fields are read. Identity is first name, last name and jersey
-			// number, and ID is not part of it. GetHashCode is not overridden to match, so hashed
-			// collections will not treat equal players as the same key.
-			Player player = (Player)obj;
+			// Null or an object that is not a Player is never equal. Identity is first name, last
+			// name and jersey number, and ID is not part of it. GetHashCode is not overridden to
+			// match, so hashed collections will not treat equal players as the same key.
+			Player player = obj as Player;
 			
-			if (player.FirstName == this.FirstName && player.LastName == this.LastName && player.JerseyNumber == this.JerseyNumber)
+			if (player != null && player.FirstName == this.FirstName && player.LastName == this.LastName && player.JerseyNumber == this.JerseyNumber)
 				return true;
 			return false;
 		}
@@ -653,9 +652,7 @@ namespace Swoosh
 		/// <param name="e">ScoreChangeEventArgs</param>
 		protected virtual void OnScoreChange(ScoreChangeEventArgs e)
 		{
-			// This throws NullReferenceException if no handler is attached, so the owner must
-			// subscribe to ScoreChange before any shot or free throw is scored.
-			ScoreChange(this, e);
+			if (ScoreChange != null) ScoreChange(this, e);
 		}
 
 		/// <summary>
@@ -665,9 +662,7 @@ namespace Swoosh
 		/// <param name="e">StatAddedEventArgs</param>
 		protected virtual void OnStatAdded(StatAddedEventArgs e)
 		{
-			// This throws when StatAdded has no subscribers. Deserializing stats fires it too, so
-			// the owner must subscribe before DeserializeXML is called.
-			StatAdded(this, e);
+			if (StatAdded != null) StatAdded(this, e);
 		}
 
 		/// <summary>
@@ -677,8 +672,7 @@ namespace Swoosh
 		/// <param name="e">StatRemovedEventArgs</param>
 		protected virtual void OnStatRemoved(StatRemovedEventArgs e)
 		{
-			// This throws when StatRemoved has no subscribers.
-			StatRemoved(this, e);
+			if (StatRemoved != null) StatRemoved(this, e);
 		}
 
 		private void Stats_StatAdded(object sender, StatAddedEventArgs e)

@@ -71,6 +71,7 @@ namespace Swoosh
 			this.Team.DeserializeXml(teamRefDom);
 
 			// <game>...</game>
+			this.Games = new ArrayList();
 			foreach (System.Xml.XmlNode gameref in dom.FirstChild.ChildNodes)
 			{
 				// Compares node references rather than element names, so the first child is
@@ -83,9 +84,6 @@ namespace Swoosh
 
 					Game g = new Game();
 					g.DeserializeXML(gameRefDom);
-					// Games are appended to the existing list, which this method never clears.
-					// Loading into a Season that already holds games keeps the old ones, and the
-					// totals count both.
 					this.Games.Add(g);
 				}
 			}

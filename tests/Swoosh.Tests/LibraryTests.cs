@@ -84,6 +84,19 @@ namespace Swoosh.Tests
 		}
 
 		[Fact]
+		public void APlayerWithNoListenersTakesAndLosesStatsAndEqualsOnlyAPlayer()
+		{
+			Player p = new Player();
+			Shot made = NewShot(true, 2, 1);
+			p.Shots.Add(made);
+			Assert.Equal(2, p.TotalPoints);
+			p.Shots.Remove(made);
+			Assert.Equal(0, p.TotalPoints);
+			Assert.False(p.Equals(null));
+			Assert.False(p.Equals(made));
+		}
+
+		[Fact]
 		public void ASeasonTotalsTheTeamAndItsOpponentsOverGamesAtHomeAndAway()
 		{
 			Team ours = UI.NewTeam("Ours", 2);
