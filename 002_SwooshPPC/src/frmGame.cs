@@ -264,10 +264,9 @@ namespace Swoosh.PPC
 			}
 			try
 			{
-				// Parsed with the invariant culture, the same as the save step, so text that
-				// passes here also parses there; the default text is built with the device
-				// culture, which may not match.
-				DateTime x = DateTime.Parse(txtStartDateTime.Text, CultureInfo.InvariantCulture);
+				// Parsed with the device culture, the same as the save step and the default text,
+				// so text that passes here also parses there.
+				DateTime x = DateTime.Parse(txtStartDateTime.Text, CultureInfo.CurrentCulture);
 			}
 			catch
 			{
@@ -312,7 +311,7 @@ namespace Swoosh.PPC
                 // PeriodLength and OverTimePeriodLength are both kept in seconds.
                 mGame.PeriodLength = int.Parse(this.txtPeriodLength.Text) * 60;
                 mGame.OverTimePeriodLength = int.Parse(this.txtOverTimePeriodLength.Text) * 60;
-				mGame.StartDateTime = DateTime.Parse(this.txtStartDateTime.Text, CultureInfo.InvariantCulture);
+				mGame.StartDateTime = DateTime.Parse(this.txtStartDateTime.Text, CultureInfo.CurrentCulture);
 				// The game clock starts at a full period and is meant to count down from it; this
 				// must follow the PeriodLength assignment or it picks up the old value.
 				mGame.CurrentTime = mGame.PeriodLength;
@@ -389,6 +388,8 @@ namespace Swoosh.PPC
 				{
 					lblHomeTeam.Text = mHomeTeam.Name;
 				}
+				else
+					lblHomeTeam.Text = "Select Home Team";
 			}
 			catch (Exception e2)
 			{
@@ -410,6 +411,8 @@ namespace Swoosh.PPC
 				{
 					lblVisitingTeam.Text = mVisitingTeam.Name;
 				}
+				else
+					lblVisitingTeam.Text = "Select Visiting Team";
 			}
 			catch (Exception e2)
 			{

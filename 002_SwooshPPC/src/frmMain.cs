@@ -1355,7 +1355,16 @@ namespace Swoosh.PPC
 			cmdClock.Text = clsApp.FormatClock(mGame.CurrentTime);
 			cmdPeriod.Text = FormatPeriod(mGame.CurrentPeriod);
 
-			// Reset court
+			// No player of the new game is picked yet
+			mCurrentPlayer = null;
+
+			// Reset court: the old court's clock is stopped and the court released, so its ticks
+			// no longer reach the new game.
+			if (mCourt != null)
+			{
+				mCourt.ClockRunning = false;
+				mCourt.Dispose();
+			}
 			this.Controls.Remove(mCourt);
             mCourt = new Court(mGame.PeriodLength, mGame.CurrentTime);
             // The court fills the gap between the home and visitor button columns. With the

@@ -71,7 +71,9 @@ namespace Swoosh.PPC
 			for (int i = 0; i < numColors - 1; i++) 
 			{
 				r = new Rectangle(i * rectWidth, 0, rectWidth, rectHeight);
-				g.FillRectangle(new SolidBrush(this.mPenColors[i]), r);
+				SolidBrush brush = new SolidBrush(this.mPenColors[i]);
+				g.FillRectangle(brush, r);
+				brush.Dispose();
 			}
 			// Since the picture control might not be evenly divisible 
 			// by the number of colors (it rounds down in the key, 
@@ -79,7 +81,10 @@ namespace Swoosh.PPC
 			// prescient control over our list of pen colors
 			r = new Rectangle((numColors - 1) * rectWidth, 0, 
 				b.Width - ((numColors - 1) * rectWidth), rectHeight);
-			g.FillRectangle(new SolidBrush(this.mPenColors[numColors - 1]), r);
+			SolidBrush lastBrush = new SolidBrush(this.mPenColors[numColors - 1]);
+			g.FillRectangle(lastBrush, r);
+			lastBrush.Dispose();
+			g.Dispose();
 			this.picChooseColor.Image = b;
 			// Pick strips are located by dividing the click X by the same floor width used when
 			// drawing, so the wider last strip's extra pixels are clamped onto the last colour. At

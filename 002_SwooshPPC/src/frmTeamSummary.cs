@@ -76,14 +76,14 @@ namespace Swoosh.PPC
 				mHomeCourt = new Court(0, 0);
 				// Each court fills its tab page and takes no taps, so the shot charts are view
 				// only.
-				mHomeCourt.Location = new System.Drawing.Point(tabHomeShotChart.Left, tabHomeShotChart.Top);
+				mHomeCourt.Location = new System.Drawing.Point(0, 0);
 				mHomeCourt.Size = tabHomeShotChart.Size;
 				mHomeCourt.MouseUpDisabled = true;
 				mHomeCourt.ColorKey = Color.Magenta;
 				tabHomeShotChart.Controls.Add(mHomeCourt);
 
 				mVisitorCourt = new Court(0, 0);
-				mVisitorCourt.Location = new System.Drawing.Point(tabVisitorShotChart.Left, tabVisitorShotChart.Top);
+				mVisitorCourt.Location = new System.Drawing.Point(0, 0);
 				mVisitorCourt.Size = tabVisitorShotChart.Size;
 				mVisitorCourt.MouseUpDisabled = true;
 
@@ -186,7 +186,9 @@ namespace Swoosh.PPC
 						if (shot.Made)
 						{
 							brushBG = new System.Drawing.SolidBrush(colour1);
-							g.DrawEllipse(new System.Drawing.Pen(colour1), 0, 0, 13, 13);
+							System.Drawing.Pen circle = new System.Drawing.Pen(colour1);
+							g.DrawEllipse(circle, 0, 0, 13, 13);
+							circle.Dispose();
 						}
 						else
 						{
@@ -194,6 +196,7 @@ namespace Swoosh.PPC
 						}
 						g.DrawString(player.JerseyNumber, verdana, brushBG, x, y);
 						brushBG.Dispose();
+						verdana.Dispose();
 
 						g.Dispose();
 

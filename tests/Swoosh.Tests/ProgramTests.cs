@@ -72,15 +72,26 @@ namespace Swoosh.Tests
 		[Fact]
 		public void NewGameIsSavedAndLoaded()
 		{
-			using (frmMain main = UI.StartGame(6))
+			// A day-first culture: the default start date, left as it is, is read back in it.
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+			try
 			{
-				Game game = UI.GameOf(main);
-				Assert.Equal(4, game.NumberOfPeriods);
-				Assert.Equal(480, game.CurrentTime);
-				Assert.Equal(240, game.OverTimePeriodLength);
-				Assert.Equal("Home", UI.Get<Label>(main, "lblHome").Text);
-				Assert.Equal("Visitors", UI.Get<Label>(main, "lblVisitor").Text);
-				Assert.Equal("8:00", UI.Get<Button>(main, "cmdClock").Text);
+				using (frmMain main = UI.StartGame(6))
+				{
+					Game game = UI.GameOf(main);
+					Assert.Equal(System.DateTime.Today, game.StartDateTime.Date);
+					Assert.Equal(4, game.NumberOfPeriods);
+					Assert.Equal(480, game.CurrentTime);
+					Assert.Equal(240, game.OverTimePeriodLength);
+					Assert.Equal("Home", UI.Get<Label>(main, "lblHome").Text);
+					Assert.Equal("Visitors", UI.Get<Label>(main, "lblVisitor").Text);
+					Assert.Equal("8:00", UI.Get<Button>(main, "cmdClock").Text);
+				}
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 			}
 		}
 
@@ -115,6 +126,9 @@ namespace Swoosh.Tests
 		{
 			using (frmMain main = UI.StartGame(5))
 			{
+				// A player picked in the game before is not a player of the game opened now.
+				UI.Click(main, "cmdHomePlayer1_Click");
+				UI.Run(() => UI.Click(main, "mnuOpenGame_Click"), UI.File(UI.Get<string>(main, "mFileName")));
 				UI.Run(() => UI.Tap(UI.Get<Court>(main, "mCourt"), 67, 30), UI.Answer(DialogResult.OK));
 				UI.Run(() => UI.Click(main, "cmdFoul_Click"), UI.Answer(DialogResult.OK));
 				Assert.Equal(new[] { "Select a player." }, UI.Messages);
@@ -199,6 +213,11 @@ namespace Swoosh.Tests
 				UI.Click(court, "mClock_Tick");
 				Assert.False(court.ClockRunning);
 				Assert.Equal(0, UI.GameOf(main).CurrentTime);
+
+				// Opening a game stops the clock of the court it leaves.
+				court.ClockRunning = true;
+				UI.Run(() => UI.Click(main, "mnuOpenGame_Click"), UI.Answer(DialogResult.No), UI.File(UI.Get<string>(main, "mFileName")));
+				Assert.False(court.ClockRunning);
 			}
 		}
 
