@@ -51,7 +51,7 @@ namespace Swoosh.PPC
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			this.Text = "Swoosh!";
+			this.Text = clsApp.AppTitle;
 
 			mGame = new Game();
 			mFileName = "";
@@ -323,7 +323,7 @@ namespace Swoosh.PPC
 				if (mFileName.Length <= 0)
 				{
 					SaveFileDialog sfd = new SaveFileDialog();
-					sfd.Filter = "Game Files (*.game)|*.game";
+					sfd.Filter = clsApp.GameFilter;
 					// Team names are run together to suggest a file name, such as the names
 					// "Hawks" and "Owls" giving "HawksOwls".
 					sfd.FileName = mGame.HomeTeam.Name + mGame.VisitingTeam.Name;
@@ -360,7 +360,7 @@ namespace Swoosh.PPC
 			Team myTeam = new Team();
 			OpenFileDialog ofd = new OpenFileDialog();
 
-			ofd.Filter = "Team Files (*.team)|*.team";
+			ofd.Filter = clsApp.TeamFilter;
 			if (ofd.ShowDialog() == DialogResult.OK)
 			{
 				// An exception from Open reaches the caller's handler, so the team field it would

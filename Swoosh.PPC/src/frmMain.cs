@@ -83,7 +83,7 @@ namespace Swoosh.PPC
 				InitializeComponent();
 
 				mSaveRequired = false;
-				this.Text = "Swoosh!";
+				this.Text = clsApp.AppTitle;
 
 				// Before any game is loaded, mGame is null, so every control that reads it is
 				// disabled here.
@@ -1193,7 +1193,7 @@ namespace Swoosh.PPC
 			if (mFileName.Length <= 0)
 			{
 				SaveFileDialog dlg = new SaveFileDialog();
-				dlg.Filter = "Game Files (*.game)|*.game";
+				dlg.Filter = clsApp.GameFilter;
 				if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					mFileName = dlg.FileName;
@@ -1236,7 +1236,7 @@ namespace Swoosh.PPC
 				// whose save dialog was cancelled, the new game still replaces the current one.
 				if (this.mSaveRequired)
 				{
-					DialogResult result = MessageBox.Show(mcWishToSave, "Swoosh!", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+					DialogResult result = MessageBox.Show(mcWishToSave, clsApp.AppTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 
 					if (result==DialogResult.Yes) 
 					{
@@ -1286,7 +1286,7 @@ namespace Swoosh.PPC
 				// keeps the current game.
 				if (this.mSaveRequired)
 				{
-					DialogResult result = MessageBox.Show(mcWishToSave, "Swoosh!", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+					DialogResult result = MessageBox.Show(mcWishToSave, clsApp.AppTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 
 					if (result==DialogResult.Yes) 
 					{
@@ -1309,7 +1309,7 @@ namespace Swoosh.PPC
 
 				
 				OpenFileDialog dlg = new OpenFileDialog();
-				dlg.Filter = "Game Files (*.game)|*.game";
+				dlg.Filter = clsApp.GameFilter;
 
 				if (dlg.ShowDialog() == DialogResult.OK) 
 				{
@@ -1423,7 +1423,7 @@ namespace Swoosh.PPC
 			try
 			{
 				OpenFileDialog dlg = new OpenFileDialog();
-				dlg.Filter = "Team Files (*.team)|*.team";
+				dlg.Filter = clsApp.TeamFilter;
 				if (dlg.ShowDialog() == DialogResult.OK)
 				{
 					frmTeam team = new frmTeam(dlg.FileName);

@@ -87,7 +87,7 @@ namespace Swoosh.PPC
                 // Resize the tab control and the stats list view
                 tabMain.Width = this.Width;
                 lvwStats.Width = this.Width;
-                this.Text = "Swoosh!";
+                this.Text = clsApp.AppTitle;
 
                 // Set up the player instance
                 mPlayer = player;

@@ -71,7 +71,7 @@ namespace Swoosh.PPC
 			{
 				//Required for Windows Form Designer support
 				InitializeComponent();
-                this.Text = "Swoosh!";
+                this.Text = clsApp.AppTitle;
             }
 			catch (Exception ex)
 

@@ -61,7 +61,7 @@ namespace Swoosh.PPC
 			InitializeComponent();
 
 			//Change Title
-			this.Text = "Swoosh!";
+			this.Text = clsApp.AppTitle;
 
 			// Initialize Screen components
 			lblHomeTeam.Location = new Point(0, 0);

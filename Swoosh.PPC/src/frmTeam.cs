@@ -52,7 +52,7 @@ namespace Swoosh.PPC
 		public frmTeam()
 		{
 			InitializeComponent();
-			this.Text = "Swoosh!";
+			this.Text = clsApp.AppTitle;
 			mSelectedPlayer = new Player();
 			mTeam = new Team();
 			mFileName = "";
@@ -394,7 +394,7 @@ namespace Swoosh.PPC
 				if (this.mFileName.Length <= 0)
 				{
 					SaveFileDialog s = new SaveFileDialog();
-					s.Filter = "Team Files (*.team)|*.team";
+					s.Filter = clsApp.TeamFilter;
 					s.FileName = this.mTeam.Name + this.mTeam.Nickname;
 					if (s.ShowDialog() == DialogResult.OK)
 					{

@@ -587,7 +587,7 @@ namespace Swoosh.PPC
 		private void AlignControls()
 		{
 			//Size form elements
-			this.Text = "Swoosh!";
+			this.Text = clsApp.AppTitle;
 
 			//Size tabs
 			tabTeamSummary.Size = ClientSize;
