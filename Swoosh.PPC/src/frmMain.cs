@@ -874,7 +874,7 @@ namespace Swoosh.PPC
 		}
 		#endregion
 
-		#region mMainCourt_MouseUp
+		#region mCourt_MouseUp
 		/// <summary>
 		/// A tap on the court records a shot for the selected player. Whether it counts as made
 		/// comes from the Make/Miss toggle, not from the tap.
@@ -1141,7 +1141,7 @@ namespace Swoosh.PPC
 		}
 		#endregion
 
-		#region cmdNewTeam_Click
+		#region mnuNewTeam_Click
 		private void mnuNewTeam_Click(object sender, System.EventArgs e)
 		{
 			try

@@ -224,7 +224,7 @@ namespace Swoosh.PPC
 			try
 			{
                 
-                //1. Validate number of starters for each team.
+                //Validate number of starters for each team.
 				if (!ValidateRosters(lvwHomeTeam))
 				{
 					clsApp.MsgOKOnly("Only select 5 players for " + mHomeTeam.Name + ".");

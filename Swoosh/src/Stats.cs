@@ -71,7 +71,7 @@ namespace Swoosh
 			this.Period = Int32.Parse(statElement.Attributes.GetNamedItem("period").InnerText, CultureInfo.InvariantCulture);
 			this.Time = Int32.Parse(statElement.Attributes.GetNamedItem("time").InnerText, CultureInfo.InvariantCulture);
 		}
-		#endregion ' IO Methods '
+		#endregion ' XML Methods '
 	}
 
 	public class Shot : Stat
