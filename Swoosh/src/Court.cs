@@ -174,9 +174,9 @@ namespace Swoosh
         // Return the court graphic into a Bitmap object
         public Bitmap CourtImage() {
             Bitmap courtImage = new Bitmap(Size.Width, Size.Height);
-            System.Drawing.Graphics gOne = Graphics.FromImage(courtImage);
-            Redraw(gOne);
-            gOne.Dispose();
+            System.Drawing.Graphics g = Graphics.FromImage(courtImage);
+            Redraw(g);
+            g.Dispose();
             return courtImage;
         }
 
@@ -237,7 +237,7 @@ namespace Swoosh
             image = new Bitmap(shotRect.Width, shotRect.Height);
             g = Graphics.FromImage(image);
    
-            Pen X = new Pen(System.Drawing.Color.Red);	 
+            Pen redPen = new Pen(System.Drawing.Color.Red);	 
             SolidBrush fill = new SolidBrush(ColorKey);
             
             // Fills the background with the key color so that only the red strokes show after
@@ -245,9 +245,9 @@ namespace Swoosh
             g.FillRectangle(fill,0,0,shotRect.Width, shotRect.Height);
             fill.Dispose();
 
-            g.DrawEllipse(X, 0, 0, shotRect.Width-1, shotRect.Height-1);
+            g.DrawEllipse(redPen, 0, 0, shotRect.Width-1, shotRect.Height-1);
 
-            X.Dispose();
+            redPen.Dispose();
             g.Dispose();
 
             return image;
@@ -261,16 +261,16 @@ namespace Swoosh
             image = new Bitmap(shotRect.Width, shotRect.Height);
             g = Graphics.FromImage(image);
    
-            Pen X = new Pen(System.Drawing.Color.Red);	 
+            Pen redPen = new Pen(System.Drawing.Color.Red);	 
             SolidBrush fill = new SolidBrush(ColorKey);
             
             g.FillRectangle(fill,0,0,shotRect.Width, shotRect.Height);
             fill.Dispose();
 
-            g.DrawLine(X, 0, 0, shotRect.Width-1, shotRect.Height-1);
-            g.DrawLine(X, 0, shotRect.Height-1, shotRect.Width-1, 0);
+            g.DrawLine(redPen, 0, 0, shotRect.Width-1, shotRect.Height-1);
+            g.DrawLine(redPen, 0, shotRect.Height-1, shotRect.Width-1, 0);
 
-            X.Dispose();
+            redPen.Dispose();
             g.Dispose();
 
             return image;

@@ -633,62 +633,62 @@ namespace Swoosh
 
 				this.getTeamsFromGame(g, out seasonTeam, out opponentsTeam);
 
-				Team Team;
+				Team team;
 
 				// Chooses which side is summed. If the ID lookup matched neither team, the
 				// opponent figures come from the home team.
 				if (Opponents)
 				{
-					Team = opponentsTeam;
+					team = opponentsTeam;
 				}
 				else
 				{
-					Team = seasonTeam;
+					team = seasonTeam;
 				}
 
 				switch (stat)
 				{
 					case StatList.TwosMade:
-						total += Team.TwosMade;
+						total += team.TwosMade;
 						break;
 					case StatList.TwosAttempted:
-						total += Team.TwosAttempted;
+						total += team.TwosAttempted;
 						break;
 					case StatList.ThreesMade:
-						total += Team.ThreesMade;
+						total += team.ThreesMade;
 						break;
 					case StatList.ThreesAttempted:
-						total += Team.ThreesAttempted;
+						total += team.ThreesAttempted;
 						break;
 					case StatList.FreeThrowsMade:
-						total += Team.FreeThrowsMade;
+						total += team.FreeThrowsMade;
 						break;
 					case StatList.FreeThrowsAttempted:
-						total += Team.FreeThrowsAttempted;
+						total += team.FreeThrowsAttempted;
 						break;
 					case StatList.TotalPoints:
-						total += Team.Score;
+						total += team.Score;
 						break;
 					case StatList.OffensiveRebounds:
-						total += Team.OffensiveRebounds;
+						total += team.OffensiveRebounds;
 						break;
 					case StatList.DefensiveRebounds:
-						total += Team.DefensiveRebounds;
+						total += team.DefensiveRebounds;
 						break;
 					case StatList.Turnovers:
-						total += Team.TotalTurnovers;
+						total += team.TotalTurnovers;
 						break;
 					case StatList.Steals:
-						total += Team.TotalSteals;
+						total += team.TotalSteals;
 						break;
 					case StatList.Assists:
-						total += Team.TotalAssists;
+						total += team.TotalAssists;
 						break;
 					case StatList.Fouls:
-						total += Team.TotalFouls;
+						total += team.TotalFouls;
 						break;
 					case StatList.Blocks:
-						total += Team.TotalBlocks;
+						total += team.TotalBlocks;
 						break;
 				}
 			}

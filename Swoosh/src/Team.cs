@@ -156,7 +156,7 @@ namespace Swoosh
 			XmlNode ID_Node = dom.FirstChild.Attributes.GetNamedItem("id");
 			Name = dom.FirstChild.Attributes.GetNamedItem("name").InnerText;
 			Nickname = dom.FirstChild.Attributes.GetNamedItem("nickname").InnerText;
-			XmlNode HomeColor_Node = dom.FirstChild.Attributes.GetNamedItem("homecolor");
+			XmlNode Color_Node = dom.FirstChild.Attributes.GetNamedItem("homecolor");
 
 			// Files without an id get a fresh one, so an older file still loads.
 			if (ID_Node == null)
@@ -169,7 +169,7 @@ namespace Swoosh
 			}
 
 
-			if (HomeColor_Node == null)
+			if (Color_Node == null)
 			{
 				HomeColor = mDefaultColor;
 			}
@@ -177,18 +177,18 @@ namespace Swoosh
 			{
 				// The colour is stored as a signed ARGB integer, the same form SerializeXML writes
 				// with ToArgb.
-				HomeColor = Color.FromArgb(int.Parse(HomeColor_Node.InnerText, CultureInfo.InvariantCulture));
+				HomeColor = Color.FromArgb(int.Parse(Color_Node.InnerText, CultureInfo.InvariantCulture));
 			}
 
-			HomeColor_Node = dom.FirstChild.Attributes.GetNamedItem("visitorcolor");
+			Color_Node = dom.FirstChild.Attributes.GetNamedItem("visitorcolor");
 
-			if (HomeColor_Node == null)
+			if (Color_Node == null)
 			{
 				VisitorColor = mDefaultColor;
 			}
 			else
 			{
-				VisitorColor = Color.FromArgb(int.Parse(HomeColor_Node.InnerText, CultureInfo.InvariantCulture));
+				VisitorColor = Color.FromArgb(int.Parse(Color_Node.InnerText, CultureInfo.InvariantCulture));
 			}
 
 			XmlNodeList PlayerNodes = dom.GetElementsByTagName("player");
@@ -375,11 +375,11 @@ namespace Swoosh
 		public void BenchPlayer(Player player, int period, int time)
 		{
 			player.CurrentCourtPosition = Player.CourtPosition.Bench;
-			Substitution sub2 = new Substitution();
-			sub2.Period = period;
-			sub2.Time = time;
-			sub2.OutOfGame = true;
-			player.Substitutions.Add(sub2);
+			Substitution sub = new Substitution();
+			sub.Period = period;
+			sub.Time = time;
+			sub.OutOfGame = true;
+			player.Substitutions.Add(sub);
 		}
 		public XmlElement SerializeXML(XmlDocument dom, bool IncludePlayerStats)
 		{
