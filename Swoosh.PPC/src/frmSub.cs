@@ -30,7 +30,7 @@ namespace Swoosh.PPC
 		private System.Windows.Forms.Label lblHomeTeam;
 		private System.Windows.Forms.Label lblVisitingTeam;
 		private System.Windows.Forms.ColumnHeader chVisitingTeamLastName;
-		private System.Windows.Forms.ColumnHeader chHomeTeamName;
+		private System.Windows.Forms.ColumnHeader chHomeTeamLastName;
 		private System.Windows.Forms.ColumnHeader chVisitingTeamPlayerNumber;
 		#endregion
 
@@ -145,7 +145,7 @@ namespace Swoosh.PPC
 			this.lvwHomeTeam = new System.Windows.Forms.ListView();
 			this.chHomeTeamInGame = new System.Windows.Forms.ColumnHeader();
 			this.chHomeTeamPlayerNumber = new System.Windows.Forms.ColumnHeader();
-			this.chHomeTeamName = new System.Windows.Forms.ColumnHeader();
+			this.chHomeTeamLastName = new System.Windows.Forms.ColumnHeader();
 			this.lvwVisitingTeam = new System.Windows.Forms.ListView();
 			this.chVisitingTeamInGame = new System.Windows.Forms.ColumnHeader();
 			this.chVisitingTeamPlayerNumber = new System.Windows.Forms.ColumnHeader();
@@ -163,7 +163,7 @@ namespace Swoosh.PPC
 			this.lvwHomeTeam.CheckBoxes = true;
 			this.lvwHomeTeam.Columns.Add(this.chHomeTeamInGame);
 			this.lvwHomeTeam.Columns.Add(this.chHomeTeamPlayerNumber);
-			this.lvwHomeTeam.Columns.Add(this.chHomeTeamName);
+			this.lvwHomeTeam.Columns.Add(this.chHomeTeamLastName);
 			this.lvwHomeTeam.FullRowSelect = true;
 			this.lvwHomeTeam.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
 			this.lvwHomeTeam.Location = new System.Drawing.Point(16, 56);
@@ -173,8 +173,8 @@ namespace Swoosh.PPC
 			this.chHomeTeamInGame.Width = 30;
 			this.chHomeTeamPlayerNumber.Text = "#";
 			this.chHomeTeamPlayerNumber.Width = 30;
-			this.chHomeTeamName.Text = "Name";
-			this.chHomeTeamName.Width = 50;
+			this.chHomeTeamLastName.Text = "Name";
+			this.chHomeTeamLastName.Width = 50;
 			this.lvwVisitingTeam.CheckBoxes = true;
 			this.lvwVisitingTeam.Columns.Add(this.chVisitingTeamInGame);
 			this.lvwVisitingTeam.Columns.Add(this.chVisitingTeamPlayerNumber);

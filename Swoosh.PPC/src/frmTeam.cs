@@ -38,7 +38,7 @@ namespace Swoosh.PPC
 		private System.Windows.Forms.Button cmdChooseHomeColor;
 		private System.Windows.Forms.Button cmdChooseVisitorColor;
 		private System.Windows.Forms.Button cmdRemove;
-		private System.Windows.Forms.Button newSavePlayer;
+		private System.Windows.Forms.Button cmdSavePlayer;
 
 		/// <summary>
 		/// Only meaningful after the form closes with OK; until a save, it holds whatever has been
@@ -139,7 +139,7 @@ namespace Swoosh.PPC
 			this.lblLastName = new System.Windows.Forms.Label();
 			this.lblJerseyNumber = new System.Windows.Forms.Label();
 			this.cmdNewPlayer = new System.Windows.Forms.Button();
-			this.newSavePlayer = new System.Windows.Forms.Button();
+			this.cmdSavePlayer = new System.Windows.Forms.Button();
 			this.picChooseColor = new System.Windows.Forms.PictureBox();
 			this.lblHomeColor = new System.Windows.Forms.Label();
 			this.cmdChooseHomeColor = new System.Windows.Forms.Button();
@@ -280,13 +280,13 @@ namespace Swoosh.PPC
 			this.cmdNewPlayer.Click +=
 				new System.EventHandler(this.cmdNewPlayer_Click);
 			// 
-			// newSavePlayer
+			// cmdSavePlayer
 			// 
-			this.newSavePlayer.Location = new System.Drawing.Point(176, 80);
-			this.newSavePlayer.Size = new System.Drawing.Size(64, 20);
-			this.newSavePlayer.Text = "Add";
-			this.newSavePlayer.Click +=
-				new System.EventHandler(this.newSavePlayer_Click);
+			this.cmdSavePlayer.Location = new System.Drawing.Point(176, 80);
+			this.cmdSavePlayer.Size = new System.Drawing.Size(64, 20);
+			this.cmdSavePlayer.Text = "Add";
+			this.cmdSavePlayer.Click +=
+				new System.EventHandler(this.cmdSavePlayer_Click);
 			// 
 			// picChooseColor
 			// 
@@ -339,7 +339,7 @@ namespace Swoosh.PPC
 			this.Controls.Add(this.lblVisitorColor);
 			this.Controls.Add(this.cmdChooseHomeColor);
 			this.Controls.Add(this.lblHomeColor);
-			this.Controls.Add(this.newSavePlayer);
+			this.Controls.Add(this.cmdSavePlayer);
 			this.Controls.Add(this.cmdNewPlayer);
 			this.Controls.Add(this.lblJerseyNumber);
 			this.Controls.Add(this.lblLastName);
@@ -460,7 +460,7 @@ namespace Swoosh.PPC
 			}
 		}
 
-		private void newSavePlayer_Click(object sender, System.EventArgs e)
+		private void cmdSavePlayer_Click(object sender, System.EventArgs e)
 		{
 			try
 			{

@@ -157,8 +157,8 @@ namespace Swoosh.PPC
 					if (mSelectedPeriods.Contains(shot.Period))
 					{
 						//Create custom shot graphic: Box w/ jersey number
-						Color colour1 = Color.Black;
-						Color colour2 = Color.Red;
+						Color madeColour = Color.Black;
+						Color missedColour = Color.Red;
 						// Each marker is a 14x14 bitmap filled with the court's ColorKey, so the
 						// background around the number can be treated as transparent by the court,
 						// which uses Magenta here.
@@ -169,34 +169,34 @@ namespace Swoosh.PPC
 						background.Dispose();
 									
 						// Create font.
-						System.Drawing.Font verdana = new System.Drawing.Font("Times", 7, System.Drawing.FontStyle.Regular);
+						System.Drawing.Font numberFont = new System.Drawing.Font("Times", 7, System.Drawing.FontStyle.Regular);
 
 						// Measure string.
-						System.Drawing.SizeF stringSize = g.MeasureString(player.JerseyNumber, verdana);
+						System.Drawing.SizeF stringSize = g.MeasureString(player.JerseyNumber, numberFont);
 						// Centres the jersey number in the 14-pixel box; e.g. a 10-pixel-wide
 						// string gives x = (14 - 10) / 2 = 2.
 						float x = (14 - stringSize.Width) / 2;
 						float y = (14 - stringSize.Height) / 2;
 
-						System.Drawing.SolidBrush brushBG;
+						System.Drawing.SolidBrush numberBrush;
 
 						// Made shots draw the number in black inside a black circle, misses in red
 						// with no circle. The ellipse is 13x13 so its edge stays inside the
 						// 14-pixel bitmap.
 						if (shot.Made)
 						{
-							brushBG = new System.Drawing.SolidBrush(colour1);
-							System.Drawing.Pen circle = new System.Drawing.Pen(colour1);
+							numberBrush = new System.Drawing.SolidBrush(madeColour);
+							System.Drawing.Pen circle = new System.Drawing.Pen(madeColour);
 							g.DrawEllipse(circle, 0, 0, 13, 13);
 							circle.Dispose();
 						}
 						else
 						{
-							brushBG = new System.Drawing.SolidBrush(colour2);
+							numberBrush = new System.Drawing.SolidBrush(missedColour);
 						}
-						g.DrawString(player.JerseyNumber, verdana, brushBG, x, y);
-						brushBG.Dispose();
-						verdana.Dispose();
+						g.DrawString(player.JerseyNumber, numberFont, numberBrush, x, y);
+						numberBrush.Dispose();
+						numberFont.Dispose();
 
 						g.Dispose();
 

@@ -54,7 +54,7 @@ namespace Swoosh.Tests
 						UI.Get<TextBox>(form, "txtFirstName").Text = p[0];
 						UI.Get<TextBox>(form, "txtLastName").Text = p[1];
 						UI.Get<TextBox>(form, "txtJerseyNumber").Text = p[2];
-						UI.Click(form, "newSavePlayer_Click");
+						UI.Click(form, "cmdSavePlayer_Click");
 					}
 					UI.Get<ListView>(form, "lvwPlayers").Items[2].Selected = true;
 					UI.Click(form, "cmdRemove_Click");

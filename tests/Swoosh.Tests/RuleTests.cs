@@ -19,16 +19,16 @@ namespace Swoosh.Tests
 				{
 					UI.Get<TextBox>(form, "txtLastName").Text = t[0];
 					UI.Get<TextBox>(form, "txtJerseyNumber").Text = t[1];
-					UI.Run(() => UI.Click(form, "newSavePlayer_Click"), UI.Answer(DialogResult.OK));
+					UI.Run(() => UI.Click(form, "cmdSavePlayer_Click"), UI.Answer(DialogResult.OK));
 				}
 				Team team = form.NewTeam;
 				Assert.Empty(team.PlayerRoster);
 
 				UI.Get<TextBox>(form, "txtJerseyNumber").Text = "4";
-				UI.Click(form, "newSavePlayer_Click");
+				UI.Click(form, "cmdSavePlayer_Click");
 				UI.Get<ListView>(form, "lvwPlayers").Items[0].Selected = true;
 				UI.Get<TextBox>(form, "txtLastName").Text = "Leigh";
-				UI.Click(form, "newSavePlayer_Click");
+				UI.Click(form, "cmdSavePlayer_Click");
 				Assert.Equal("4 Leigh", Assert.Single(team.PlayerRoster).ToString());
 			}
 		}
