@@ -234,7 +234,7 @@ namespace Swoosh.PPC
 			{
 				// Only the format is checked: zero and negative numbers pass, and text too large
 				// for an int fails here like any other bad text.
-				int x = int.Parse(txtNumberOfPeriods.Text);
+				int.Parse(txtNumberOfPeriods.Text);
 			}
 			catch
 			{
@@ -244,7 +244,7 @@ namespace Swoosh.PPC
 			}
 			try
 			{
-				int x = int.Parse(txtPeriodLength.Text);
+				int.Parse(txtPeriodLength.Text);
 			}
 			catch
 			{
@@ -254,7 +254,7 @@ namespace Swoosh.PPC
 			}
 			try
 			{
-				int x = int.Parse(txtOverTimePeriodLength.Text);
+				int.Parse(txtOverTimePeriodLength.Text);
 			}
 			catch
 			{
@@ -266,7 +266,7 @@ namespace Swoosh.PPC
 			{
 				// Parsed with the device culture, the same as the save step and the default text,
 				// so text that passes here also parses there.
-				DateTime x = DateTime.Parse(txtStartDateTime.Text, CultureInfo.CurrentCulture);
+				DateTime.Parse(txtStartDateTime.Text, CultureInfo.CurrentCulture);
 			}
 			catch
 			{

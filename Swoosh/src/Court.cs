@@ -57,8 +57,8 @@ namespace Swoosh
 
             // Both axes are scaled from the width, because the court height is derived from the
             // baseline length.
-            posx = (float)x * (float)GetBaseLineLength();
-            posy = (float)y * (float)GetHalfCourtHeight();
+            posx = x * GetBaseLineLength();
+            posy = y * GetHalfCourtHeight();
 
             return System.Math.Sqrt(System.Math.Pow((this.mBasketCenterX - posx), 2) + System.Math.Pow((this.mBasketCenterY - posy),2));
         }
@@ -315,7 +315,7 @@ namespace Swoosh
             // The basket center sits 0.105 baselines below the top edge, measured in client
             // coordinates.
             mBasketCenterY = Convert.ToInt32((this.ClientRectangle.Y) + .105 * baseline);
-            mBasketCenterX = Convert.ToInt32(this.ClientRectangle.Width/2);
+            mBasketCenterX = this.ClientRectangle.Width/2;
             g.DrawEllipse(blackPen, mBasketCenterX - hoopStretch, mBasketCenterY, hoopStretch * 2, hoopStretch*2);
 
             // Draw 3 point line

@@ -307,8 +307,8 @@ namespace Swoosh
 		{
 			get
 			{
-				decimal _made = (decimal)0;
-				decimal _missed = (decimal)0;
+				decimal _made = 0;
+				decimal _missed = 0;
 
 				foreach(Shot shot in this.Shots)
 				{
@@ -325,7 +325,7 @@ namespace Swoosh
 				// fraction between 0 and 1, not a percentage; for example, 2 made of 5 gives 0.4.
 				// The same rule holds for the other percentage properties.
 				if(_made + _missed == 0)
-					return (decimal)0;
+					return 0;
 
 				return _made / (_made + _missed);
 			}
@@ -338,8 +338,8 @@ namespace Swoosh
 		{
 			get
 			{
-				decimal _made = (decimal)0;
-				decimal _missed = (decimal)0;
+				decimal _made = 0;
+				decimal _missed = 0;
 
 				foreach(Shot shot in this.Shots)
 				{
@@ -353,7 +353,7 @@ namespace Swoosh
 				}
 
 				if(_made + _missed == 0)
-					return (decimal)0;
+					return 0;
 
 				return _made / (_made + _missed);
 			}
@@ -388,8 +388,8 @@ namespace Swoosh
 		{
 			get
 			{
-				decimal _made = (decimal)0;
-				decimal _missed = (decimal)0;
+				decimal _made = 0;
+				decimal _missed = 0;
 
 				// This counts every shot of any value, while FieldGoalsAttempted counts only 2-
 				// and 3-point shots. The two can disagree if a shot has some other value.
@@ -402,7 +402,7 @@ namespace Swoosh
 				}
 
 				if(_made + _missed == 0)
-					return (decimal)0;
+					return 0;
 
 				return _made / (_made + _missed);
 			}
@@ -443,8 +443,8 @@ namespace Swoosh
 		{
 			get
 			{
-				decimal _made = (decimal)0;
-				decimal _missed = (decimal)0;
+				decimal _made = 0;
+				decimal _missed = 0;
 
 				foreach(FreeThrow f in this.FreeThrows)
 				{
@@ -455,7 +455,7 @@ namespace Swoosh
 				}
 
 				if(_made + _missed == 0)
-					return (decimal)0;
+					return 0;
 
 				return _made / (_made + _missed);
 			}

@@ -76,7 +76,7 @@ namespace Swoosh
 				if (Attempts == 0)
 					return 0;
 				else
-					return (Decimal)ThreesMade / (Decimal)Attempts;
+					return (Decimal)ThreesMade / Attempts;
 
 			}
 
@@ -113,7 +113,7 @@ namespace Swoosh
 				if (Attempts == 0)
 					return 0;
 				else
-					return (Decimal)TwosMade / (Decimal)Attempts;
+					return (Decimal)TwosMade / Attempts;
 
 			}
 
@@ -144,7 +144,7 @@ namespace Swoosh
 				if (Attempts == 0)
 					return 0;
 				else
-					return (Decimal)FieldGoalsMade / (Decimal)Attempts;
+					return (Decimal)FieldGoalsMade / Attempts;
 			}
 		}
 		/// <summary>
@@ -240,7 +240,7 @@ namespace Swoosh
 				if (Attempts == 0)
 					return 0;
 				else
-					return (Decimal)FreeThrowsMade / (Decimal)Attempts;
+					return (Decimal)FreeThrowsMade / Attempts;
 
 			}
 
