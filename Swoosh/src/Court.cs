@@ -114,7 +114,8 @@ namespace Swoosh
         }
 
         /// <summary>
-        /// Has a width of zero, which gives infinite or NaN coordinates.
+        /// Turns a point in pixels into fractions of the court size. A court with a width of zero
+        /// gives infinite or NaN coordinates.
         /// </summary>
         public void Scale(Point p, out float x, out float y)
         {
